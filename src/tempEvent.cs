@@ -58,7 +58,26 @@ public class tempEvent : MonoBehaviour {
     }
 	// Update is called once per frame
 	void Update () {
-	    
+        if (!canFire)
+        {
+            reloadTime += Time.deltaTime;
+            if (reloadTime >= rateOfFire)
+            {
+                reloadTime = rateOfFire;
+                canFire = true;
+            }
+            reloadBar.fillAmount = reloadTime / rateOfFire;
+        }
+        if (!canFireGuided)
+        {
+            reloadTimeGuided += Time.deltaTime;
+            if (reloadTimeGuided >= 10f)
+            {
+                reloadTimeGuided = 10f;
+                canFireGuided = true;
+            }
+            reloadBar.fillAmount = reloadTimeGuided / 10f;
+        }
 	}
 
     public void reset()

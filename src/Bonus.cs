@@ -1,0 +1,7 @@
+public class Bonus
+{
+    public enum BonusType
+    {
+        NONE
+    }
+}
