@@ -220,6 +220,9 @@ public class AdManager
     #endregion
 
     #region MOPUB
+    // The unit last requested: MoPubManager's state is shared by both units.
+    static string mopubUnit;
+
     public static void ShowMopub()
     {
         Debug.Log("AD_LOG: ADManager.ShowMopub");
@@ -238,7 +241,7 @@ public class AdManager
             Debug.Log("AD_LOG: Mopub full show");
         if(AD_COUNT %3 ==0)
         {
-            if (MoPubManager.INTERSTITIAL_AD_STATE == MoPubManager.INTERSTITIAL_STATES.LOADED)
+            if (MoPubManager.INTERSTITIAL_AD_STATE == MoPubManager.INTERSTITIAL_STATES.LOADED && mopubUnit == MP_VIDEO)
             {
                 MoPubAndroid.showInterstitialAd(MP_VIDEO);
                 MoPubManager.INTERSTITIAL_AD_STATE = MoPubManager.INTERSTITIAL_STATES.SHOWING;
@@ -253,7 +256,7 @@ public class AdManager
         }
         else
         {
-                if (MoPubManager.INTERSTITIAL_AD_STATE == MoPubManager.INTERSTITIAL_STATES.LOADED)
+                if (MoPubManager.INTERSTITIAL_AD_STATE == MoPubManager.INTERSTITIAL_STATES.LOADED && mopubUnit == MP_AllInterstitial)
                 {
                     MoPubAndroid.showInterstitialAd(MP_AllInterstitial);
                     MoPubManager.INTERSTITIAL_AD_STATE = MoPubManager.INTERSTITIAL_STATES.SHOWING;
@@ -305,6 +308,7 @@ public class AdManager
             Debug.Log("AD_LOG: Loading Interstitial. Ad State: " + MoPubManager.INTERSTITIAL_AD_STATE);
             
             MoPubAndroid.requestInterstitialAd(MP_AllInterstitial);
+            mopubUnit = MP_AllInterstitial;
             MoPubManager.INTERSTITIAL_AD_STATE = MoPubManager.INTERSTITIAL_STATES.LOADING;
             GAManager.LogDesignEvent("AdsLoad:Mod:" + Constants.Return_Game_Mode() + "Lvl" + Constants.Selected_Level);
         }
@@ -329,6 +333,7 @@ public class AdManager
             Debug.Log("AD_LOG: Loading Interstitial. Ad State: " + MoPubManager.INTERSTITIAL_AD_STATE);
 
             MoPubAndroid.requestInterstitialAd(MP_VIDEO);
+            mopubUnit = MP_VIDEO;
             MoPubManager.INTERSTITIAL_AD_STATE = MoPubManager.INTERSTITIAL_STATES.LOADING;
             GAManager.LogDesignEvent("VideoAdsLoad:" + Constants.Return_Game_Mode() + "Lvl" + Constants.Selected_Level);
         }

@@ -164,13 +164,12 @@ public class GameTests
     [Fact]
     public void MopubShowsAnInterstitialThenAVideoOnTheThirdAd()
     {
-        Press("survival", "adload", "adshow");
+        Press("survival", "adload", "adload", "adshow");
+        Assert.Contains("already laoded. Ad State: LOADING", log.ToString());
         Assert.Contains("AdsFailed:SURVIVALLvl1", log.ToString());
         Press("wait 0.1", "adshow");
         Assert.Contains("MoPub shown: YOUR_MOPUB_INTERSTITIAL_AD_UNIT_ID", log.ToString());
-        Press("adload", "adload");
-        Assert.Contains("already laoded. Ad State: LOADING", log.ToString());
-        Press("wait 0.1", "adshow");
+        Press("adload", "wait 0.1", "adshow");
         Assert.Contains("MoPub shown: YOUR_MOPUB_VIDEO_AD_UNIT_ID", log.ToString());
         Assert.Contains("VideoAdsOpen:SURVIVALLvl1", log.ToString());
     }
