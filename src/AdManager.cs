@@ -86,6 +86,10 @@ public class AdManager
             return;
         }
 
+        if (interstitial != null)
+        {
+            interstitial.Destroy();
+        }
         interstitial = new GoogleMobileAds.Api.InterstitialAd(AdMob_AllInterstitial);
         AdRequest request = new AdRequest.Builder().Build();
         interstitial.LoadAd(request);

@@ -43,6 +43,11 @@ public class InterstitialAd
         return loaded;
     }
 
+    public void Destroy()
+    {
+        loaded = false;
+    }
+
     public void Show()
     {
         Debug.Log("AdMob interstitial shown: " + adUnitId);
