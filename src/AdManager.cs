@@ -203,8 +203,7 @@ public class AdManager
     {
         get
         {
-            GameObject temp_GO = GameObject.FindGameObjectWithTag("UpsightManager") as GameObject;
-            return temp_GO.GetComponent<UpsightAdmanager>() as UpsightAdmanager;
+            return GameObject.FindGameObjectWithTag("UpsightManager").GetComponent<UpsightAdmanager>();
         }
     }
     #endregion
